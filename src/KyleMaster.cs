@@ -1,0 +1,30 @@
+using UnityEngine;
+
+using UnityEngine.UI;
+
+public class KyleMaster : MonoBehaviour {
+
+    public Text liveText;
+
+    /// <summary>
+    /// Static, so the count survives scene loads.
+    /// </summary>
+    public static int live;
+
+    public GameObject portal;
+
+    private Aislinn aislinn;
+
+	// Update is called once per frame
+	void Update () {
+
+        liveText.text = "" + live;
+
+        // Only an exact zero shows the portal; a negative count does not.
+        if (live == 0)
+        {
+            portal.SetActive(true);
+        }
+
+    }
+}

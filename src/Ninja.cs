@@ -1,0 +1,146 @@
+using UnityEngine;
+
+/// <summary>
+/// Melee enemy. Each frame it checks its horizontal distance from the player, then runs at them or
+/// strikes with a spawned sword-hit object.
+/// </summary>
+public class Ninja : MonoBehaviour
+{
+    public int curHealth;
+    public int maxHealth;
+    public float distance;
+    public float distanceABS;
+    public float goAttack;
+    public float wakeRange;
+    public float attacktimer;
+    public float attackInterval;
+    public float swordSpeed;
+    public float speed;
+    public bool attack;
+    public bool run;
+    public Transform target;
+    private Animator anim;
+    private GameMaster gm;
+    public GameObject swordhit;
+    public Transform HitPoint;
+    public GameObject myBody;
+
+    public AudioClip sound;
+    protected Transform posicion;
+    public bool awake = true;
+    public float Volum = 1.0f;
+
+    // Use this for initialization
+    void Awake()
+    {
+        anim = gameObject.GetComponent<Animator>();
+        // Needs a scene object tagged "GameMaster" that has a GameMaster component, or this
+        // throws.
+        gm = GameObject.FindGameObjectWithTag("GameMaster").GetComponent<GameMaster>();
+    }
+    private void Start()
+    {
+        // Replaces any curHealth set in the inspector.
+        curHealth = maxHealth;
+        target = GameObject.FindGameObjectWithTag("Player").transform;
+        posicion = transform;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // The Animator gets the flags from the previous frame, because the range checks run after
+        // this.
+        anim.SetBool("Awake", awake);
+        anim.SetBool("Attack", attack);
+        anim.SetBool("Run", run);
+
+        RangeCheck();
+        RangeGoAttack();
+
+        if (curHealth <= 0)
+        {
+            // Destroy takes effect at the end of the frame, so the coin award below still runs.
+            Destroy(gameObject);
+            GameMaster.coins += 5;
+        }
+    }
+
+    void RangeCheck()
+    {
+        distance = transform.position.x - target.transform.position.x;
+        distanceABS = Mathf.Abs(distance);
+
+        // Only x distance counts. At exactly wakeRange neither branch runs and the flags keep
+        // their old values.
+        if (distanceABS < wakeRange)
+        {
+            awake = true;
+            attack = true;
+            run = false;
+        }
+
+        if (distanceABS > wakeRange)
+        {
+            awake = false;
+            attack = false;
+            run = false;
+        }
+
+    }
+
+    void RangeGoAttack()
+    {
+        // Running needs goAttack larger than wakeRange. Each frame moves speed*deltaTime, e.g.
+        // 3*0.02 = 0.06 units.
+        if (distanceABS < goAttack && distanceABS > wakeRange)
+        {
+            run = true;
+
+            if (run == true)
+            {
+                if (distance > 0)
+                {
+                    myBody.transform.Translate(Vector2.left * Time.deltaTime * speed);
+                    myBody.transform.localScale = new Vector3(-1, 1, 1);
+                }
+                if (distance < 0)
+                {
+                    myBody.transform.Translate(Vector2.right * Time.deltaTime * speed);
+                    myBody.transform.localScale = new Vector3(1, 1, 1);
+                }
+
+
+            }
+        }
+    }
+    public void Attack(bool attacking)
+    {
+        // Time builds up even when attacking is false, so the next true call can strike at once.
+        attacktimer += Time.deltaTime;
+
+        if (attacktimer >= attackInterval)
+        {
+            // Normalizing makes the hit speed independent of range: an offset of (3,4) becomes
+            // (0.6,0.8), and with swordSpeed 10 the velocity is (6,8).
+            Vector2 direction = target.transform.position - transform.position;
+            direction.Normalize();
+
+            if (attacking == true)
+            {
+                attack = true;
+                GameObject swordAttack = (GameObject)Instantiate(swordhit, HitPoint.transform.position, HitPoint.transform.rotation);
+                swordAttack.GetComponent<Rigidbody2D>().velocity = direction * swordSpeed;
+                attacktimer = 0;
+                // PlayClipAtPoint uses its own temporary source, so the sound outlives this enemy.
+                AudioSource.PlayClipAtPoint(sound, posicion.position, Volum);
+            }
+        }
+        anim.SetBool("Attack", attack);
+    }
+    public void Damage(int damage)
+    {
+        curHealth -= damage;
+    }
+
+}
