@@ -19,6 +19,8 @@ public class DamagedByCollision : MonoBehaviour {
 			sr = this.transform.GetComponentInChildren<SpriteRenderer> ();
 			Debug.Log ("Object " + this.gameObject.name + " has no sprite render");
 		}
+		// LivesMaster shows the player ship's health as its lives.
+		if (this.gameObject.tag == "PlayerShip") LivesMaster.lives = health;
 	}
 
 	/// <summary>
@@ -29,6 +31,7 @@ public class DamagedByCollision : MonoBehaviour {
 		health = health - 1;
 		invulnTimer = 0.5f;
 		this.gameObject.layer = 10;
+		if (this.gameObject.tag == "PlayerShip") LivesMaster.lives = health;
 	}
 	
 	void Update () {

@@ -51,7 +51,7 @@ namespace UnityEngine
         {
             frame++;
             Time.deltaTime = seconds * Time.timeScale;
-            clock += Time.deltaTime;
+            clock += (double)(decimal)Time.deltaTime; // the host's seconds, free of float drift
             Input.BeginFrame();
             GameObject[] live = objects.ToArray();
             foreach (MonoBehaviour b in Behaviours(live).Where(b => !b.awoken))
