@@ -76,3 +76,26 @@ public class MenuTests : Host
         Assert.True(quit);
     }
 }
+
+public class StartTests : Host
+{
+    [Fact]
+    public void TheStartWalksFromTheStartMenuThroughMissionOneBackToTheMap()
+    {
+        var output = new System.IO.StringWriter();
+        System.IO.TextWriter console = System.Console.Out;
+        System.Console.SetOut(output);
+        try
+        {
+            Program.Main();
+        }
+        finally
+        {
+            System.Console.SetOut(console);
+        }
+        string text = output.ToString();
+        Assert.Contains("[Menu01] open: ButtonL01; stars L01 0, L02 0, L03 0, L04 0", text);
+        Assert.Matches(@"\[Level01\] Spike at x 1\.\d+: health 5, coins 1", text);
+        Assert.EndsWith("[Menu01] open: ButtonL01, ButtonL02; stars L01 1, L02 0, L03 0, L04 0\n[Menu01] saved coins of level 1: 2\n", text);
+    }
+}
