@@ -66,4 +66,69 @@ public class LevelTests : Host
         Assert.Equal(victory == "Victory_07" ? 1 : 0, PlayerPrefs.GetInt("SavedMapCounter"));
         Assert.Equal(victory == "Victory_07" ? 0 : 1, MapMaster.map);
     }
+
+    [Fact]
+    public void TorchCountsDownElevenSecondsThenGoesOut()
+    {
+        Aislinn player = Player();
+        Torch torch = Wire(Add<Torch>("Torch"));
+        Run();
+        Assert.False(torch.BarraTorch.activeSelf);
+        Touch(Obj("Enemy", "Enemy"), torch.gameObject);
+        Run();
+        Assert.Equal(0, LevelManager.torchCounter);
+
+        Touch(player.gameObject, torch.gameObject);
+        Run();
+        Assert.True(torch.BarraTorch.activeSelf);
+        Assert.Equal("10", torch.UIText.text);
+        Assert.Equal(10, TorchMaster.torch);
+        Run(250);
+        Touch(player.gameObject, torch.gameObject);
+        Run(244);
+        Assert.Equal("1", torch.UIText.text);
+        Assert.Equal(1, LevelManager.torchCounter);
+        Run(10);
+        Assert.False(torch.BarraTorch.activeSelf);
+        Assert.Equal(0, LevelManager.torchCounter);
+        Assert.Equal(11f, torch.time);
+    }
+
+    [Fact]
+    public void HazardsHurtThePlayerAndWaterRisesAndFalls()
+    {
+        Aislinn player = Player();
+        player.maxHealth = 20;
+        var water = Add<Water>("Water");
+        water.speed = 1f;
+        water.pos1 = 0.5f;
+        water.pos2 = 0f;
+        GameObject spike = Add<Spike>("Spike").gameObject;
+        Run();
+        Touch(Obj("Enemy", "Enemy"), spike);
+        Touch(Obj("Enemy", "Enemy"), water.gameObject);
+        Assert.Equal(20, player.curHealth);
+
+        Touch(player.gameObject, spike);
+        Touch(player.gameObject, water.gameObject);
+        Assert.Equal(13, player.curHealth);
+        foreach (System.Type missile in new[] { typeof(Sword), typeof(HighSword), typeof(Javelin), typeof(Virote), typeof(RockCatapult) })
+        {
+            GameObject shot = Obj(missile.Name, trigger: true);
+            typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(missile).Invoke(shot, null);
+            Touch(player.gameObject, shot);
+            Run();
+            Assert.False(shot);
+        }
+        Assert.Equal(6, player.curHealth);
+
+        float top = 0f, bottom = 1f;
+        for (int i = 0; i < 60; i++, Run())
+        {
+            top = System.Math.Max(top, water.transform.position.y);
+            bottom = System.Math.Min(bottom, water.transform.position.y);
+        }
+        Assert.InRange(top, 0.5f, 0.53f);
+        Assert.InRange(bottom, -0.03f, 0f);
+    }
 }
