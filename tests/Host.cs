@@ -51,9 +51,13 @@ public abstract class Host
         foreach (FieldInfo f in script.GetType().GetFields())
             if (f.GetValue(script) == null && f.FieldType == typeof(GameObject)) f.SetValue(script, Obj(f.Name));
             else if (f.GetValue(script) == null && typeof(Behaviour).IsAssignableFrom(f.FieldType) && f.FieldType.Namespace == "UnityEngine.UI")
-                f.SetValue(script, typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(f.FieldType).Invoke(Obj(f.Name), null));
+                f.SetValue(script, AddTo(Obj(f.Name), f.FieldType));
         return script;
     }
+
+    /// <summary>AddComponent of a type known only at run time, for the script families.</summary>
+    protected static dynamic AddTo(GameObject go, System.Type type) =>
+        typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(go, null);
 
     protected static int Shown(params GameObject[] objects) => System.Array.FindAll(objects, o => o.activeSelf).Length;
 

@@ -115,7 +115,7 @@ public class LevelTests : Host
         foreach (System.Type missile in new[] { typeof(Sword), typeof(HighSword), typeof(Javelin), typeof(Virote), typeof(RockCatapult) })
         {
             GameObject shot = Obj(missile.Name, trigger: true);
-            typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(missile).Invoke(shot, null);
+            AddTo(shot, missile);
             Touch(player.gameObject, shot);
             Run();
             Assert.False(shot);

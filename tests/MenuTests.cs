@@ -168,7 +168,7 @@ public class MenuTests : Host
         PlayerPrefs.SetInt("SavedMapCounter", 1);
         PlayerPrefs.SetInt("SavedKyleDead", 1);
         int n = level <= 4 ? 1 : level <= 6 ? 2 : level <= 9 ? 3 : level <= 11 ? 4 : 5;
-        Component map = Wire((Component)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(Type.GetType("M0" + n + ", Game")).Invoke(Obj("Map"), null));
+        Component map = Wire((Component)AddTo(Obj("Map"), Type.GetType("M0" + n + ", Game")));
         Run();
         GameObject Field(string name) => (GameObject)map.GetType().GetField(name).GetValue(map);
         Assert.Equal(stars, Shown(Field($"Estrella1L{level:00}"), Field($"Estrella2L{level:00}"), Field($"Estrella3L{level:00}")));

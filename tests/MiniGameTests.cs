@@ -162,4 +162,79 @@ public class MiniGameTests : Host
         Run();
         Assert.Equal(3, Shown(map.Estrella1L11, map.Estrella2L11, map.Estrella3L11));
     }
+
+    static Level08Mecanics puzzle;
+
+    static void Level08()
+    {
+        Engine.Scene("Level08", () => puzzle = Wire(Add<Level08Mecanics>("Level08")));
+        SceneManager.LoadScene("Level08");
+        Run(2);
+    }
+
+    static int Letters => Shown(puzzle.Letra01, puzzle.Letra02, puzzle.Letra03);
+
+    [Fact]
+    public void PuzzleLightsALetterPerRightGroupAndOpensWithAllThree()
+    {
+        Level08();
+        float frozen = puzzle.time;
+        Run(100);
+        Assert.Equal(frozen, puzzle.time);
+        Assert.True(puzzle.panelIntro.activeSelf);
+        puzzle.StartButton();
+        Assert.False(puzzle.panelIntro.activeSelf);
+
+        puzzle.Palanca01Mec();
+        puzzle.Palanca03Mec();
+        puzzle.RomboDownMec();
+        Run();
+        Assert.Equal(2, Letters);
+        Assert.False(puzzle.buttonAbrir.activeSelf);
+        puzzle.LockButton3();
+        Run();
+        Assert.Equal(3, Letters);
+        Assert.True(puzzle.buttonAbrir.activeSelf);
+        Assert.Equal("10", puzzle.UIText.text);
+
+        puzzle.OpenButton();
+        Run();
+        Assert.Equal(1, PlayerPrefs.GetInt("SavedCoinsL08"));
+        Assert.Equal("Level08End", Scene);
+    }
+
+    [Fact]
+    public void PuzzleGroupsNeedTheirExactStateVictoryStaysAndTheCountdownReloads()
+    {
+        Level08();
+        puzzle.StartButton();
+        puzzle.Palanca01Mec();
+        puzzle.Palanca03Mec();
+        puzzle.RomboDownMec();
+        puzzle.LockButton3();
+        Run();
+        Assert.Equal(1, puzzle.Victory);
+        puzzle.Palanca02Mec();
+        puzzle.RomboTopMec();
+        puzzle.LockButton0();
+        Run();
+        Assert.Equal(0, Letters);
+        puzzle.Palanca05Mec();
+        puzzle.EscudoTopMec();
+        puzzle.LockButton4();
+        puzzle.Palanca04Mec();
+        puzzle.EscudoDownMec();
+        puzzle.LockButton7();
+        Run();
+        Assert.Equal(0, Letters);
+        Assert.Equal(1, puzzle.Victory);
+
+        Level08Mecanics first = puzzle;
+        Run(545);
+        Assert.Equal("0", puzzle.UIText.text);
+        Run(8);
+        Assert.Equal("Level08", Scene);
+        Assert.True(!first && puzzle);
+        Assert.Equal(0f, Time.timeScale);
+    }
 }
