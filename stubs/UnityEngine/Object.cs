@@ -40,8 +40,6 @@ namespace UnityEngine
         public int layer { get; set; }
         public Transform transform { get; }
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -109,7 +107,6 @@ namespace UnityEngine
         public GameObject gameObject => go;
         public Transform transform => go.transform;
         public override string name { get => go.name; set => go.name = value; }
-        public string tag { get => go.tag; set => go.tag = value; }
 
         public T GetComponent<T>() => go.GetComponent<T>();
         public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
@@ -168,7 +165,7 @@ namespace UnityEngine
             }
         }
 
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
+        public Vector3 eulerAngles => rotation.eulerAngles;
 
         public Transform parent { get => par; set => SetParent(value); }
 
