@@ -20,8 +20,8 @@ public class KyleMaster : MonoBehaviour {
 
         liveText.text = "" + live;
 
-        // Only an exact zero shows the portal; a negative count does not.
-        if (live == 0)
+        // Health at zero or below shows the portal.
+        if (live <= 0)
         {
             portal.SetActive(true);
         }

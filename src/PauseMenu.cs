@@ -32,11 +32,13 @@ public class PauseMenu : MonoBehaviour {
 		Time.timeScale = 1f;
 		GameMaster.coins = 0;
 		ShipMaster.ships = 0;
+		MapMaster.map = 0;
 	}
 	public void GoMenu ()
 	{
 		SceneManager.LoadScene ("Menu01");
 		GameMaster.coins = 0;
+		MapMaster.map = 0;
 	}
 	public void Quit(){
 		Application.Quit ();

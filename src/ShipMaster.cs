@@ -11,6 +11,11 @@ public class ShipMaster : MonoBehaviour {
 	public static int ships;
 	public Text pointsText;
 
+	// Each Level11 starts its count at 0, whatever a crash on the last reload added.
+	void Start () {
+		ships = 0;
+	}
+
 	void Update () {
 		pointsText.text = string.Empty + ships;
 

@@ -205,22 +205,28 @@ public class EnemyTests : Host
     }
 
     [Fact]
-    public void KylesHealthShowsItsPortalAtZeroAndThePortalEndsTheLevel()
+    public void KylesHealthShowsItsPortalAtZeroOrBelowAndThePortalEndsTheLevel()
     {
         dynamic kyle = Enemy(typeof(Kyle), typeof(AttackKyle), typeof(DetectorKyle), 4f);
         KyleMaster master = Wire(Add<KyleMaster>("KyleMaster"));
         master.portal.SetActive(false);
         master.portal.AddComponent<PortalEnd>();
+        body.tag = "Kyle";
+        GameObject hit = Obj("AttackTrigger", parent: player, trigger: true);
+        hit.AddComponent<attackTriggerAislinn>();
         Run(2);
         Assert.Equal("100", master.liveText.text);
-        kyle.Damage(60);
+        Touch(hit, body);
         Run(2);
-        Assert.Equal("40", master.liveText.text);
+        Assert.Equal("50", master.liveText.text);
         Assert.False(master.portal.activeSelf);
-        kyle.Damage(40);
+        // With the orb a hit takes 100: the health goes below 0 and still shows the portal.
+        LevelManager.kyleOrbe = 1;
+        Touch(hit, body);
         Run(2);
-        Assert.Equal("0", master.liveText.text);
+        Assert.Equal("-50", master.liveText.text);
         Assert.True(master.portal.activeSelf);
+        Assert.False(body);
 
         Touch(Obj("Enemy", "Enemy"), master.portal);
         Run();

@@ -29,6 +29,8 @@ public class MenuTests : Host
         Assert.True(quit);
 
         menu.Yes();
+        menu.QuitGame();
+        Assert.DoesNotContain("SavedCoinsL01", System.IO.File.ReadAllText("PlayerPrefs.txt"));
         Run();
         Assert.Equal("IntroBegin", Scene);
         Assert.Equal(0, PlayerPrefs.GetInt("SavedCoinsL01"));

@@ -142,12 +142,12 @@ public class MiniGameTests : Host
         Assert.Equal(0, ship.gameObject.layer);
         Assert.True(ship.GetComponent<SpriteRenderer>().enabled);
 
+        // The last health lost in a crash: the ship and the enemy die in the same frame.
         ship.SendMessage("OnTriggerEnter2D");
-        ship.SendMessage("OnTriggerEnter2D");
-        Run();
+        Touch(ship.gameObject, Add<DamagedByCollision>("Enemy", "Enemy").gameObject);
+        Run(2);
         Assert.Equal("Level11", Scene);
         Assert.Equal(0, ShipMaster.ships);
-        Run();
         Assert.Equal("3", lives.pointsText.text);
 
         var fleet = new DamagedByCollision[40];

@@ -192,15 +192,17 @@ public class SceneryTests : Host
         pause.OnPause();
         GameMaster.coins = 12;
         ShipMaster.ships = 3;
+        MapMaster.map = 1;
         pause.Restart();
-        Assert.Equal((1f, 0, 0), (Time.timeScale, GameMaster.coins, ShipMaster.ships));
+        Assert.Equal((1f, 0, 0, 0), (Time.timeScale, GameMaster.coins, ShipMaster.ships, MapMaster.map));
         Run(2);
         Assert.Equal("Level02", Scene);
         Assert.True(!before && pause);
 
         GameMaster.coins = 12;
+        MapMaster.map = 1;
         pause.GoMenu();
-        Assert.Equal(0, GameMaster.coins);
+        Assert.Equal((0, 0), (GameMaster.coins, MapMaster.map));
         bool quit = false;
         Application.quitting += () => quit = true;
         pause.Quit();

@@ -328,7 +328,7 @@ namespace UnityEngine
         public static int loadedLevel => SceneManager.GetActiveScene().buildIndex;
         public static void LoadLevel(string name) => Engine.LoadScene(name);
         public static void LoadLevel(int index) => Engine.LoadScene(index);
-        public static void Quit() => quitting?.Invoke();
+        public static void Quit() { PlayerPrefs.Save(); quitting?.Invoke(); }
 
         internal static void Reset() => quitting = null;
     }
