@@ -58,6 +58,9 @@ public class PlayerTests : Host
     public void JumpKeyJumpsFromTheGroundAndOnceInTheAir()
     {
         Aislinn player = Player();
+        // The stand-in has no gravity: the body is given a falling speed before each air jump.
+        Rigidbody2D body = player.GetComponent<Rigidbody2D>();
+        Vector2 falling = new Vector2(0f, -3f);
         Run();
         Land(player);
         Assert.True(player.grounded);
@@ -65,19 +68,23 @@ public class PlayerTests : Host
         Run(2);
         Assert.Equal(205f * 0.02f, Velocity(player).y, 3);
         Assert.False(player.grounded);
+        body.velocity = falling;
         Input.Press("Jump");
         Run(2);
         Assert.Equal(205f * 1.25f * 0.02f, Velocity(player).y, 3);
+        body.velocity = falling;
         Input.Press("Jump");
         Run(2);
-        Assert.Equal(205f * 1.25f * 0.02f, Velocity(player).y, 3);
+        Assert.Equal(falling.y, Velocity(player).y, 3);
 
+        // Landing gives no new air jump: only a jump from the ground does, so walking off an edge has none.
         Land(player);
         player.transform.GetComponentInChildren<groundCheck>().SendMessage("OnTriggerExit2D", Obj("Edge").GetComponent<Collider2D>());
         Assert.False(player.grounded);
+        body.velocity = falling;
         Input.Press("Jump");
         Run(2);
-        Assert.Equal(205f * 1.25f * 0.02f, Velocity(player).y, 3);
+        Assert.Equal(falling.y, Velocity(player).y, 3);
     }
 
     [Fact]

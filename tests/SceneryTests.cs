@@ -32,9 +32,10 @@ public class SceneryTests : Host
         Assert.Equal(0.4f, rueda.transform.position.x, 3);
         Assert.False(elevator.dirUp || rueda.dirRight);
 
-        UnityEngine.Object.Destroy(camera.myTarget.gameObject);
+        Transform ship = camera.myTarget;
+        UnityEngine.Object.Destroy(ship.gameObject);
         Run();
-        camera.myTarget = null;
+        ship.position = new Vector3(5f, 6f);
         Run();
         Assert.Equal(new Vector3(2f, 3f, -10f).ToString(), camera.transform.position.ToString());
     }
@@ -141,31 +142,34 @@ public class SceneryTests : Host
     }
 
     [Theory]
-    [InlineData(typeof(PreLevel03), "button02", "Level03", "button01>charla2")]
-    [InlineData(typeof(PreLevel06), "button2", "Level06", "button1>charla2")]
-    [InlineData(typeof(PreLevel07), "button2", "Level07", "button1>enemies")]
+    [InlineData(typeof(PreLevel03), "button02", "Level03", "button01>charla1>charla2")]
+    [InlineData(typeof(PreLevel06), "button2", "Level06", "button1>charla1>charla2")]
+    [InlineData(typeof(PreLevel07), "button2", "Level07", "button1>charla1>charla2")]
     [InlineData(typeof(PreLevel08), "button", "Level08")]
-    [InlineData(typeof(PreLevel10), "end", "Level10", "mensaje01>aislinn2")]
-    [InlineData(typeof(PreLevel11), "end", "Level11", "mensaje01>button")]
-    [InlineData(typeof(PostLevel03), "button3", "Menu01", "button1>charla2", "button2>charla3")]
-    [InlineData(typeof(PostLevel04), "Continuar", "Menu02", "Mensaje2>message2")]
-    [InlineData(typeof(PostLevel06), "Continuar", "Menu03", "Mensaje2>message2")]
+    [InlineData(typeof(PreLevel10), "end", "Level10", "mensaje01>charla1>charla2")]
+    [InlineData(typeof(PreLevel11), "end", "Level11", "mensaje01>charla1>button")]
+    [InlineData(typeof(PostLevel03), "button3", "Menu01", "button1>charla1>charla2", "button2>charla2>charla3")]
+    [InlineData(typeof(PostLevel04), "Continuar", "Menu02", "Mensaje2>message1>message2")]
+    [InlineData(typeof(PostLevel06), "Continuar", "Menu03", "Mensaje2>message1>message2")]
     [InlineData(typeof(PostLevel08), "button", "Menu03")]
-    [InlineData(typeof(PostLevel09), "end", "Level09EndTravel", "mensaje01>charla2", "mensaje02>charla3")]
-    [InlineData(typeof(PostLevel09Travel), "Continuar", "Menu04", "Mensaje2>message2")]
-    [InlineData(typeof(PostLevel11), "end", "Level11EndTravel", "mensaje01>enemies")]
-    [InlineData(typeof(PostLevel11Portal), "Continuar", "Menu05", "Mensaje2>message2")]
-    [InlineData(typeof(PostLevel12), "Continuar", "Final", "Mensaje2>message2")]
-    [InlineData(typeof(Final), "end", "Menu05", "mensaje01>charla2")]
+    [InlineData(typeof(PostLevel09), "end", "Level09EndTravel", "mensaje01>charla1>charla2", "mensaje02>charla2>charla3")]
+    [InlineData(typeof(PostLevel09Travel), "Continuar", "Menu04", "Mensaje2>message1>message2")]
+    [InlineData(typeof(PostLevel11), "end", "Level11EndTravel", "mensaje01>charla1>button")]
+    [InlineData(typeof(PostLevel11Portal), "Continuar", "Menu05", "Mensaje2>message1>message2")]
+    [InlineData(typeof(PostLevel12), "Continuar", "Final", "Mensaje2>message1>message2")]
+    [InlineData(typeof(Final), "end", "Menu05", "mensaje01>charla1>charla2")]
     public void StoryScenesShowTheirPanelsThenLoadTheNextScene(Type type, string last, string next, params string[] panels)
     {
         dynamic story = Wire((Component)AddTo(Obj(type.Name), type));
-        foreach (FieldInfo f in type.GetFields()) ((GameObject)f.GetValue(story)).SetActive(false);
+        // The scene shows the first panel; it hides the later ones, or leaves them to the script's Start.
+        if (type.GetMethod("Start", BindingFlags.NonPublic | BindingFlags.Instance) == null)
+            foreach (string panel in panels) Field(story, panel.Split('>')[2]).SetActive(false);
         Run();
-        foreach (string panel in panels)
+        foreach (string[] step in panels.Select(p => p.Split('>')))
         {
-            type.GetMethod(panel.Split('>')[0]).Invoke(story, null);
-            Assert.True(Field(story, panel.Split('>')[1]).activeSelf);
+            Assert.Equal((true, false), (Field(story, step[1]).activeSelf, Field(story, step[2]).activeSelf));
+            type.GetMethod(step[0]).Invoke(story, null);
+            Assert.Equal((false, true), (Field(story, step[1]).activeSelf, Field(story, step[2]).activeSelf));
         }
         type.GetMethod(last).Invoke(story, null);
         Run();
