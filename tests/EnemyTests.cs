@@ -207,7 +207,7 @@ public class EnemyTests : Host
     [Fact]
     public void KylesHealthShowsItsPortalAtZeroOrBelowAndThePortalEndsTheLevel()
     {
-        dynamic kyle = Enemy(typeof(Kyle), typeof(AttackKyle), typeof(DetectorKyle), 4f);
+        Enemy(typeof(Kyle), typeof(AttackKyle), typeof(DetectorKyle), 4f);
         KyleMaster master = Wire(Add<KyleMaster>("KyleMaster"));
         master.portal.SetActive(false);
         master.portal.AddComponent<PortalEnd>();
