@@ -126,12 +126,13 @@ public class Aislinn : MonoBehaviour
     private void FixedUpdate()
     {
         float horizontalInput = Input.GetAxis("Horizontal"); ;
-        // Each Move call replaces x velocity. The raw-axis call below sets the value that reaches
-        // the clamp.
+        // Each Move call replaces x velocity. A held key's raw axis replaces the on-screen input
+        // that StartMoving set.
         Move(hInput);
 
         float moveInput = Input.GetAxisRaw("Horizontal");
-        Move(moveInput);
+        if (moveInput != 0f)
+            Move(moveInput);
 
         // Caps horizontal speed at maxSpeed either way. For example, input 1 * speed 50 = 50 is
         // cut to 3.

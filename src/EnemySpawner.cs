@@ -11,9 +11,9 @@ public class EnemySpawner : MonoBehaviour {
 	void Update () {
 
 		nextEnemy -= Time.deltaTime;
-		enemyRate += 0.9f;
 		if (nextEnemy <=0){
 			nextEnemy = enemyRate;
+			enemyRate += 0.9f;
 
 			// The random direction is flattened to z = 0 and rescaled, so enemies appear on a
 			// circle spawnDistance units (default 10) from the spawner.

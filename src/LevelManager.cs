@@ -6,8 +6,8 @@ using UnityEngine;
 public class LevelManager : MonoBehaviour
 {
     /// <summary>
-    /// Star counts are added to, not set, each time the map starts, so they grow while the game
-    /// runs.
+    /// Star counts are set, not added to, each time the map starts, so they hold the saved score's
+    /// stars.
     /// </summary>
     public static int nivel01_estrellas = 0;
     public static int nivel02_estrellas;

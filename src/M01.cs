@@ -74,7 +74,7 @@ public class M01 : MonoBehaviour
         // 1 to 11 coins give one star, 12 to 44 give two, exactly 45 gives three.
         if (LevelManager.coinsL01 >= 1 && LevelManager.coinsL01 <= 11) {
             // Adds to the static value, so reloading the map raises it again.
-            LevelManager.nivel01_estrellas++;
+            LevelManager.nivel01_estrellas = 1;
             Estrella1L01.SetActive(true);
             Estrella2L01.SetActive(false);
             Estrella3L01.SetActive(false);
@@ -83,7 +83,7 @@ public class M01 : MonoBehaviour
         }
 
         if (LevelManager.coinsL01 >= 12 && LevelManager.coinsL01 <= 44) {
-            LevelManager.nivel01_estrellas = LevelManager.nivel01_estrellas + 2;
+            LevelManager.nivel01_estrellas = 2;
             Estrella1L01.SetActive(true);
             Estrella2L01.SetActive(true);
             Estrella3L01.SetActive(false);
@@ -92,7 +92,7 @@ public class M01 : MonoBehaviour
         }
 
         if (LevelManager.coinsL01 == 45) {
-            LevelManager.nivel01_estrellas = LevelManager.nivel01_estrellas + 3;
+            LevelManager.nivel01_estrellas = 3;
             Estrella1L01.SetActive(true);
             Estrella2L01.SetActive(true);
             Estrella3L01.SetActive(true);
@@ -108,7 +108,7 @@ public class M01 : MonoBehaviour
 
         // 1 to 29 coins give one star, 30 to 65 give two, exactly 66 gives three.
         if (LevelManager.coinsL02 >= 1 && LevelManager.coinsL02 <= 29) {
-            LevelManager.nivel02_estrellas++;
+            LevelManager.nivel02_estrellas = 1;
             Estrella1L02.SetActive(true);
             Estrella2L02.SetActive(false);
             Estrella3L02.SetActive(false);
@@ -117,7 +117,7 @@ public class M01 : MonoBehaviour
         }
 
         if (LevelManager.coinsL02 >= 30 && LevelManager.coinsL02 <= 65) {
-            LevelManager.nivel02_estrellas = LevelManager.nivel02_estrellas + 2;
+            LevelManager.nivel02_estrellas = 2;
             Estrella1L02.SetActive(true);
             Estrella2L02.SetActive(true);
             Estrella3L02.SetActive(false);
@@ -126,7 +126,7 @@ public class M01 : MonoBehaviour
         }
 
         if (LevelManager.coinsL02 == 66) {
-            LevelManager.nivel02_estrellas = LevelManager.nivel02_estrellas + 3;
+            LevelManager.nivel02_estrellas = 3;
             Estrella1L02.SetActive(true);
             Estrella2L02.SetActive(true);
             Estrella3L02.SetActive(true);
@@ -142,7 +142,7 @@ public class M01 : MonoBehaviour
 
         // Here only three stars (20 coins) unlock level 4; one or two stars keep it hidden.
         if (LevelManager.coinsL03 >= 1 && LevelManager.coinsL03 <= 8) {
-            LevelManager.nivel03_estrellas++;
+            LevelManager.nivel03_estrellas = 1;
             Estrella1L03.SetActive(true);
             Estrella2L03.SetActive(false);
             Estrella3L03.SetActive(false);
@@ -151,7 +151,7 @@ public class M01 : MonoBehaviour
         }
 
         if (LevelManager.coinsL03 >= 9 && LevelManager.coinsL03 <= 19) {
-            LevelManager.nivel03_estrellas = LevelManager.nivel03_estrellas + 2;
+            LevelManager.nivel03_estrellas = 2;
             Estrella1L03.SetActive(true);
             Estrella2L03.SetActive(true);
             Estrella3L03.SetActive(false);
@@ -160,7 +160,7 @@ public class M01 : MonoBehaviour
         }
 
         if (LevelManager.coinsL03 == 20) {
-            LevelManager.nivel03_estrellas = LevelManager.nivel03_estrellas + 3;
+            LevelManager.nivel03_estrellas = 3;
             Estrella1L03.SetActive(true);
             Estrella2L03.SetActive(true);
             Estrella3L03.SetActive(true);
@@ -178,7 +178,7 @@ public class M01 : MonoBehaviour
         // 1 to 52 coins give one star, 53 to 105 give two, exactly 106 gives three; any star shows
         // the next menu button.
         if (LevelManager.coinsL04 >= 1 && LevelManager.coinsL04 <= 52) {
-            LevelManager.nivel04_estrellas++;
+            LevelManager.nivel04_estrellas = 1;
             Estrella1L04.SetActive(true);
             Estrella2L04.SetActive(false);
             Estrella3L04.SetActive(false);
@@ -187,7 +187,7 @@ public class M01 : MonoBehaviour
         }
 
         if (LevelManager.coinsL04 >= 53 && LevelManager.coinsL04 <= 105) {
-            LevelManager.nivel04_estrellas = LevelManager.nivel04_estrellas + 2;
+            LevelManager.nivel04_estrellas = 2;
             Estrella1L04.SetActive(true);
             Estrella2L04.SetActive(true);
             Estrella3L04.SetActive(false);
@@ -196,7 +196,7 @@ public class M01 : MonoBehaviour
         }
 
         if (LevelManager.coinsL04 == 106) {
-            LevelManager.nivel04_estrellas = LevelManager.nivel04_estrellas + 3;
+            LevelManager.nivel04_estrellas = 3;
             Estrella1L04.SetActive(true);
             Estrella2L04.SetActive(true);
             Estrella3L04.SetActive(true);

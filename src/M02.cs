@@ -54,21 +54,21 @@ public class M02 : MonoBehaviour {
 		// Level 05 bands: 1–45 gives one star, 46–87 two, exactly 88 three. A value outside 0–88
 		// matches no branch, so the stars stay as placed in the scene and L06 stays hidden.
 		if (LevelManager.coinsL05 >= 1 && LevelManager.coinsL05 <= 45) {
-			LevelManager.nivel05_estrellas ++;
+			LevelManager.nivel05_estrellas = 1;
 			Estrella1L05.SetActive(true);
 			Estrella2L05.SetActive(false);
 			Estrella3L05.SetActive(false);
 			ButtonL06.SetActive(true);
 		}
 		if (LevelManager.coinsL05 >= 46 && LevelManager.coinsL05 <= 87) {
-			LevelManager.nivel05_estrellas = LevelManager.nivel05_estrellas + 2;
+			LevelManager.nivel05_estrellas = 2;
 			Estrella1L05.SetActive(true);
 			Estrella2L05.SetActive(true);
 			Estrella3L05.SetActive(false);
 			ButtonL06.SetActive(true);
 		} 
 		if (LevelManager.coinsL05 == 88) {
-			LevelManager.nivel05_estrellas = LevelManager.nivel05_estrellas + 3;
+			LevelManager.nivel05_estrellas = 3;
 			Estrella1L05.SetActive(true);
 			Estrella2L05.SetActive(true);
 			Estrella3L05.SetActive(true);
@@ -82,21 +82,21 @@ public class M02 : MonoBehaviour {
 		// Level 06 bands: 1–85 gives one star, 86–171 two, exactly 172 three. Any star band
 		// reveals the next-menu button.
 		if (LevelManager.coinsL06 >= 1 && LevelManager.coinsL06 <= 85) {
-			LevelManager.nivel06_estrellas ++;
+			LevelManager.nivel06_estrellas = 1;
 			Estrella1L06.SetActive(true);
 			Estrella2L06.SetActive(false);
 			Estrella3L06.SetActive(false);
 			ButtonNM.SetActive(true);
 		}
 		if (LevelManager.coinsL06 >= 86 && LevelManager.coinsL06 <= 171) {
-			LevelManager.nivel06_estrellas = LevelManager.nivel06_estrellas + 2;
+			LevelManager.nivel06_estrellas = 2;
 			Estrella1L06.SetActive(true);
 			Estrella2L06.SetActive(true);
 			Estrella3L06.SetActive(false);
 			ButtonNM.SetActive(true);
 		} 
 		if (LevelManager.coinsL06 == 172) {
-			LevelManager.nivel06_estrellas = LevelManager.nivel06_estrellas + 3;
+			LevelManager.nivel06_estrellas = 3;
 			Estrella1L06.SetActive(true);
 			Estrella2L06.SetActive(true);
 			Estrella3L06.SetActive(true);

@@ -61,21 +61,21 @@ public class M03 : MonoBehaviour {
 		// Level 07 bands: 1–69 gives one star, 70–139 two, exactly 140 three. Each needs
 		// mapCounter == 1.
 		if (LevelManager.coinsL07 >= 1 && LevelManager.coinsL07 <= 69 && LevelManager.mapCounter == 1) {
-			LevelManager.nivel07_estrellas ++;
+			LevelManager.nivel07_estrellas = 1;
 			Estrella1L07.SetActive(true);
 			Estrella2L07.SetActive(false);
 			Estrella3L07.SetActive(false);
 			ButtonL08.SetActive(true);
 		}
 		if (LevelManager.coinsL07 >= 70 && LevelManager.coinsL07 <= 139 && LevelManager.mapCounter == 1) {
-			LevelManager.nivel07_estrellas = LevelManager.nivel07_estrellas + 2;
+			LevelManager.nivel07_estrellas = 2;
 			Estrella1L07.SetActive(true);
 			Estrella2L07.SetActive(true);
 			Estrella3L07.SetActive(false);
 			ButtonL08.SetActive(true);
 		} 
 		if (LevelManager.coinsL07 == 140 && LevelManager.mapCounter == 1) {
-			LevelManager.nivel07_estrellas = LevelManager.nivel07_estrellas + 3;
+			LevelManager.nivel07_estrellas = 3;
 			Estrella1L07.SetActive(true);
 			Estrella2L07.SetActive(true);
 			Estrella3L07.SetActive(true);
@@ -89,7 +89,7 @@ public class M03 : MonoBehaviour {
 		// Level 08 has one outcome: a saved value of exactly 1 gives all three stars and unlocks
 		// 09. Any other nonzero value matches nothing.
 		if (LevelManager.coinsL08 == 1) {
-			LevelManager.nivel08_estrellas = LevelManager.nivel08_estrellas + 3;
+			LevelManager.nivel08_estrellas = 3;
 			Estrella1L08.SetActive(true);
 			Estrella2L08.SetActive(true);
 			Estrella3L08.SetActive(true);
@@ -103,21 +103,21 @@ public class M03 : MonoBehaviour {
 		// Level 09 bands: 1–75 gives one star, 76–152 two, exactly 153 three. Any of them reveals
 		// the next-menu button.
 		if (LevelManager.coinsL09 >= 1 && LevelManager.coinsL09 <= 75) {
-			LevelManager.nivel09_estrellas ++;
+			LevelManager.nivel09_estrellas = 1;
 			Estrella1L09.SetActive(true);
 			Estrella2L09.SetActive(false);
 			Estrella3L09.SetActive(false);
 			ButtonNM.SetActive(true);
 		}
 		if (LevelManager.coinsL09 >= 76 && LevelManager.coinsL09 <= 152) {
-			LevelManager.nivel09_estrellas = LevelManager.nivel09_estrellas + 2;
+			LevelManager.nivel09_estrellas = 2;
 			Estrella1L09.SetActive(true);
 			Estrella2L09.SetActive(true);
 			Estrella3L09.SetActive(false);
 			ButtonNM.SetActive(true);
 		} 
 		if (LevelManager.coinsL09 == 153) {
-			LevelManager.nivel09_estrellas = LevelManager.nivel09_estrellas + 3;
+			LevelManager.nivel09_estrellas = 3;
 			Estrella1L09.SetActive(true);
 			Estrella2L09.SetActive(true);
 			Estrella3L09.SetActive(true);

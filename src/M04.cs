@@ -53,21 +53,21 @@ public class M04 : MonoBehaviour {
 		// Level 10 bands: 1–100 gives one star, 101–203 two, exactly 204 three. Any of them
 		// unlocks L11.
 		if (LevelManager.coinsL10 >= 1 && LevelManager.coinsL10 <= 100) {
-			LevelManager.nivel10_estrellas ++;
+			LevelManager.nivel10_estrellas = 1;
 			Estrella1L10.SetActive(true);
 			Estrella2L10.SetActive(false);
 			Estrella3L10.SetActive(false);
 			ButtonL11.SetActive(true);
 		}
 		if (LevelManager.coinsL10 >= 101 && LevelManager.coinsL10 <= 203) {
-			LevelManager.nivel10_estrellas = LevelManager.nivel10_estrellas + 2;
+			LevelManager.nivel10_estrellas = 2;
 			Estrella1L10.SetActive(true);
 			Estrella2L10.SetActive(true);
 			Estrella3L10.SetActive(false);
 			ButtonL11.SetActive(true);
 		} 
 		if (LevelManager.coinsL10 == 204) {
-			LevelManager.nivel10_estrellas = LevelManager.nivel10_estrellas + 3;
+			LevelManager.nivel10_estrellas = 3;
 			Estrella1L10.SetActive(true);
 			Estrella2L10.SetActive(true);
 			Estrella3L10.SetActive(true);
@@ -81,21 +81,21 @@ public class M04 : MonoBehaviour {
 		// Level 11 bands: 1–19 gives one star, 20–39 two, exactly 40 three. Any of them reveals
 		// the next-menu button.
 		if (LevelManager.coinsL11 >= 1 && LevelManager.coinsL11 <= 19) {
-			LevelManager.nivel11_estrellas ++;
+			LevelManager.nivel11_estrellas = 1;
 			Estrella1L11.SetActive(true);
 			Estrella2L11.SetActive(false);
 			Estrella3L11.SetActive(false);
 			ButtonNM.SetActive(true);
 		}
 		if (LevelManager.coinsL11 >= 20 && LevelManager.coinsL11 <= 39) {
-			LevelManager.nivel11_estrellas = LevelManager.nivel11_estrellas + 2;
+			LevelManager.nivel11_estrellas = 2;
 			Estrella1L11.SetActive(true);
 			Estrella2L11.SetActive(true);
 			Estrella3L11.SetActive(false);
 			ButtonNM.SetActive(true);
 		} 
 		if (LevelManager.coinsL11 == 40) {
-			LevelManager.nivel11_estrellas = LevelManager.nivel11_estrellas + 3;
+			LevelManager.nivel11_estrellas = 3;
 			Estrella1L11.SetActive(true);
 			Estrella2L11.SetActive(true);
 			Estrella3L11.SetActive(true);

@@ -42,19 +42,19 @@ public class M05 : MonoBehaviour {
 		// Level 12 bands: 1–56 gives one star, 57–114 two, exactly 115 three. Each needs KyleDead
 		// == 1.
 		if (LevelManager.coinsL12 >= 1 && LevelManager.coinsL12 <= 56 && LevelManager.KyleDead == 1) {
-			LevelManager.nivel12_estrellas ++;
+			LevelManager.nivel12_estrellas = 1;
 			Estrella1L12.SetActive(true);
 			Estrella2L12.SetActive(false);
 			Estrella3L12.SetActive(false);
 		}
 		if (LevelManager.coinsL12 >= 57 && LevelManager.coinsL12 <= 114 && LevelManager.KyleDead == 1) {
-			LevelManager.nivel12_estrellas = LevelManager.nivel12_estrellas + 2;
+			LevelManager.nivel12_estrellas = 2;
 			Estrella1L12.SetActive(true);
 			Estrella2L12.SetActive(true);
 			Estrella3L12.SetActive(false);
 		} 
 		if (LevelManager.coinsL12 == 115 && LevelManager.KyleDead == 1) {
-			LevelManager.nivel12_estrellas = LevelManager.nivel12_estrellas + 3;
+			LevelManager.nivel12_estrellas = 3;
 			Estrella1L12.SetActive(true);
 			Estrella2L12.SetActive(true);
 			Estrella3L12.SetActive(true);

@@ -62,6 +62,8 @@ public class MenuTests : Host
 
         Clicks(Map1, (m => m.Mission01(), "Level01"), (m => m.Mission02(), "Level02"), (m => m.Mission03(), "Level03Prev"),
             (m => m.Mission04(), "Level04"), (m => m.GoMenu2(), "Menu02"), (m => m.Exit(), null));
+        // Each visit sets the star counts again; they do not add up.
+        Assert.Equal((1, 2, 2, 3), (LevelManager.nivel01_estrellas, LevelManager.nivel02_estrellas, LevelManager.nivel03_estrellas, LevelManager.nivel04_estrellas));
     }
 
     /// <summary>Each click on a fresh map loads its scene; a null scene is a quit.</summary>
@@ -95,6 +97,7 @@ public class MenuTests : Host
         Assert.False(map.ButtonNM.activeSelf);
         Clicks(Map<M02>, (m => m.Mission05(), "Level05"), (m => m.Mission06(), "Level06Prev"), (m => m.GoMenu1(), "Menu01"),
             (m => m.GoMenu3(), "Menu03"), (m => m.Exit(), null));
+        Assert.Equal(2, LevelManager.nivel05_estrellas);
     }
 
     [Fact]
@@ -112,6 +115,7 @@ public class MenuTests : Host
         Assert.False(map.ButtonNM.activeSelf);
         Clicks(Map<M03>, (m => m.Mission07(), "Level07Prev"), (m => m.Mission08(), "Level08Prev"), (m => m.Mission09(), "Level09"),
             (m => m.GoMenu2(), "Menu02"), (m => m.GoMenu4(), "Menu04"), (m => m.Exit(), null));
+        Assert.Equal((2, 3), (LevelManager.nivel07_estrellas, LevelManager.nivel08_estrellas));
     }
 
     [Fact]
@@ -126,6 +130,7 @@ public class MenuTests : Host
         Assert.True(map.ButtonL11.activeSelf && map.ButtonNM.activeSelf);
         Clicks(Map<M04>, (m => m.Mission10(), "Level10Prev"), (m => m.Mission11(), "Level11Prev"), (m => m.GoMenu3(), "Menu03"),
             (m => m.GoMenu5(), "Menu05"), (m => m.Exit(), null));
+        Assert.Equal((3, 1), (LevelManager.nivel10_estrellas, LevelManager.nivel11_estrellas));
     }
 
     [Fact]
@@ -142,6 +147,7 @@ public class MenuTests : Host
         Run();
         Assert.Equal(2, Shown(map.Estrella1L12, map.Estrella2L12, map.Estrella3L12));
         Clicks(Map<M05>, (m => m.Mission12(), "Level12"), (m => m.GoMenu4(), "Menu04"), (m => m.Exit(), null));
+        Assert.Equal(2, LevelManager.nivel12_estrellas);
     }
 
     static readonly string[] Next = { null, "ButtonL02", "ButtonL03", "ButtonL04", "ButtonNM", "ButtonL06", "ButtonNM",

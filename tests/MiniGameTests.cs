@@ -128,6 +128,7 @@ public class MiniGameTests : Host
         Transform enemy = Assert.Single(Enemies).transform;
         Assert.Equal(10f, enemy.position.magnitude, 3);
         Run(110);
+        Assert.Equal(2, Enemies.Length);
         Vector3 facing = enemy.rotation * Vector3.up, toShip = -enemy.position.normalized;
         Assert.Equal(1f, facing.x * toShip.x + facing.y * toShip.y, 3);
         Assert.Equal("3", lives.pointsText.text);

@@ -23,6 +23,10 @@ public class PlayerTests : Host
         Assert.Equal(1f, Facing(player));
 
         Input.SetAxis("Horizontal", 0f);
+        player.StartMoving(-1f);
+        Run();
+        Assert.Equal(-3f, Velocity(player).x);
+        player.StartMoving(0f);
         player.MoveLeft();
         Run(3);
         float x = player.transform.position.x;
