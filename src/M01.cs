@@ -73,7 +73,7 @@ public class M01 : MonoBehaviour
 
         // 1 to 11 coins give one star, 12 to 44 give two, exactly 45 gives three.
         if (LevelManager.coinsL01 >= 1 && LevelManager.coinsL01 <= 11) {
-            // Adds to the static value, so reloading the map raises it again.
+            // Sets the static value, so reloading the map keeps it the same.
             LevelManager.nivel01_estrellas = 1;
             Estrella1L01.SetActive(true);
             Estrella2L01.SetActive(false);
