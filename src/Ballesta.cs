@@ -52,7 +52,7 @@ public class Ballesta : MonoBehaviour {
 
 			if (attacking) 
 			{
-				GameObject fire = Instantiate(arrow, shotPoint.transform.position, shotPoint.transform.rotation) as GameObject;
+				GameObject fire = Instantiate(arrow, shotPoint.transform.position, shotPoint.transform.rotation);
 				fire.GetComponent<Rigidbody2D>().velocity = direction *arrowSpeed;
 				// Resetting the timer only after a shot keeps the firing rate at one per interval.
 				arrowTimer = 0;

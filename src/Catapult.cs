@@ -50,7 +50,7 @@ public class Catapult : MonoBehaviour {
 			
 			if (attacking) 
 			{
-				GameObject fire = Instantiate(arrow, shotPoint.transform.position, shotPoint.transform.rotation) as GameObject;
+				GameObject fire = Instantiate(arrow, shotPoint.transform.position, shotPoint.transform.rotation);
 				fire.GetComponent<Rigidbody2D>().velocity = direction *arrowSpeed;
 				// The timer restarts only after a shot, giving one rock per shootInterval.
 				arrowTimer = 0;

@@ -79,7 +79,7 @@ public class IslamArcher : MonoBehaviour
 			myPos.Normalize ();
 			if(attacking)
 			{
-				GameObject newArrow = Instantiate (arrow, shotPoint.transform.position, shotPoint.transform.rotation) as GameObject;
+				GameObject newArrow = Instantiate (arrow, shotPoint.transform.position, shotPoint.transform.rotation);
 				newArrow.GetComponent<Rigidbody2D>().velocity = myPos * arrowSpeed;
 				arrowTimer = 0;
 				AudioSource.PlayClipAtPoint (sound, posicion.position, Volum);

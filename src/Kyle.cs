@@ -104,7 +104,7 @@ public class Kyle : MonoBehaviour
 			if(attacking)
 			{
 				attack = true;
-				GameObject newArrow = Instantiate (swordhit, HitPoint.transform.position, HitPoint.transform.rotation) as GameObject;
+				GameObject newArrow = Instantiate (swordhit, HitPoint.transform.position, HitPoint.transform.rotation);
 				newArrow.GetComponent<Rigidbody2D>().velocity = myPos * swordSpeed;
 				attacktimer = 0;
 				AudioSource.PlayClipAtPoint (sound, posicion.position, Volum);

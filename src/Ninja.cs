@@ -129,7 +129,7 @@ public class Ninja : MonoBehaviour
             if (attacking == true)
             {
                 attack = true;
-                GameObject swordAttack = (GameObject)Instantiate(swordhit, HitPoint.transform.position, HitPoint.transform.rotation);
+                GameObject swordAttack = Instantiate(swordhit, HitPoint.transform.position, HitPoint.transform.rotation);
                 swordAttack.GetComponent<Rigidbody2D>().velocity = direction * swordSpeed;
                 attacktimer = 0;
                 // PlayClipAtPoint uses its own temporary source, so the sound outlives this enemy.

@@ -103,7 +103,7 @@ public class NinjaShuriken : MonoBehaviour
 
             if (attacking == true)
             {
-                GameObject shotArrow = (GameObject)Instantiate(arrow, shotPoint.transform.position, shotPoint.transform.rotation);
+                GameObject shotArrow = Instantiate(arrow, shotPoint.transform.position, shotPoint.transform.rotation);
                 shotArrow.GetComponent<Rigidbody2D>().velocity = direction2 * arrowSpeed;
                 arrowTimer = 0;
                 // PlayClipAtPoint plays on a temporary source, so the sound outlives this enemy.

@@ -119,7 +119,7 @@ public class Skeleton_Warrior : MonoBehaviour
             if (attacking == true)
             {
                 attack = true;
-                GameObject swordAttack = (GameObject)Instantiate(swordhit, HitPoint.transform.position, HitPoint.transform.rotation);
+                GameObject swordAttack = Instantiate(swordhit, HitPoint.transform.position, HitPoint.transform.rotation);
                 swordAttack.GetComponent<Rigidbody2D>().velocity = direction * swordSpeed;
                 attacktimer = 0;
                 // The sound plays on a temporary source, so it outlives this enemy.
