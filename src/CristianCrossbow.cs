@@ -75,12 +75,12 @@ public class CristianCrossbow : MonoBehaviour
 		if (arrowTimer >= shootInterval)
 		{
 			// Normalized so the arrow flies at arrowSpeed whatever the distance.
-			Vector2 myPos = target.transform.position - transform.position;
-			myPos.Normalize ();
+			Vector2 direction = target.transform.position - transform.position;
+			direction.Normalize ();
 			if(attacking)
 			{
 				GameObject newArrow = Instantiate (arrow, shotPoint.transform.position, shotPoint.transform.rotation);
-				newArrow.GetComponent<Rigidbody2D>().velocity = myPos * arrowSpeed;
+				newArrow.GetComponent<Rigidbody2D>().velocity = direction * arrowSpeed;
 				arrowTimer = 0;
 				AudioSource.PlayClipAtPoint (sound, posicion.position, Volum);
 			}

@@ -99,13 +99,13 @@ public class Kyle : MonoBehaviour
 		if (attacktimer >= attackInterval)
 		{
 			// Unit direction, so the hit travels at swordSpeed regardless of distance.
-			Vector2 myPos = target.transform.position - transform.position;
-			myPos.Normalize ();
+			Vector2 direction = target.transform.position - transform.position;
+			direction.Normalize ();
 			if(attacking)
 			{
 				attack = true;
-				GameObject newArrow = Instantiate (swordhit, HitPoint.transform.position, HitPoint.transform.rotation);
-				newArrow.GetComponent<Rigidbody2D>().velocity = myPos * swordSpeed;
+				GameObject swordAttack = Instantiate (swordhit, HitPoint.transform.position, HitPoint.transform.rotation);
+				swordAttack.GetComponent<Rigidbody2D>().velocity = direction * swordSpeed;
 				attacktimer = 0;
 				AudioSource.PlayClipAtPoint (sound, posicion.position, Volum);
 			}

@@ -100,14 +100,14 @@ public class SamuraiBallesta : MonoBehaviour
 
         if (arrowTimer >= shootInterval)
         {
-            Vector2 direction2 = target.transform.position - transform.position;
-            direction2.Normalize();
+            Vector2 direction = target.transform.position - transform.position;
+            direction.Normalize();
 
             if (attacking == true)
             {
 
                 GameObject shotArrow = Instantiate(arrow, shotPoint.transform.position, shotPoint.transform.rotation);
-                shotArrow.GetComponent<Rigidbody2D>().velocity = direction2 * arrowSpeed;
+                shotArrow.GetComponent<Rigidbody2D>().velocity = direction * arrowSpeed;
                 arrowTimer = 0;
                 // PlayClipAtPoint plays on a temporary source, so the sound outlives this enemy.
                 AudioSource.PlayClipAtPoint(sound, posicion.position, Volum);
