@@ -3,14 +3,14 @@ using System.Collections;
 
 public class Plattform : MonoBehaviour {
 
-	Rigidbody2D r2b2;
+	Rigidbody2D rb2d;
 	public float fallDelay;
 	
 	// Use this for initialization
 	void Start () 
 	{
 	
-		r2b2 = GetComponent<Rigidbody2D> ();
+		rb2d = GetComponent<Rigidbody2D> ();
 	}
 
 	void OnCollisionEnter2D(Collision2D col)
@@ -24,7 +24,7 @@ public class Plattform : MonoBehaviour {
 	{
 		yield return new WaitForSeconds (fallDelay);
 		// Gravity takes over only after fallDelay seconds.
-		r2b2.isKinematic = false;
+		rb2d.isKinematic = false;
 		// Turned into a trigger so the falling platform passes through the ground.
 		GetComponent<Collider2D>().isTrigger = true;
 
