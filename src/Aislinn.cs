@@ -125,7 +125,6 @@ public class Aislinn : MonoBehaviour
 
     private void FixedUpdate()
     {
-        float horizontalInput = Input.GetAxis("Horizontal"); ;
         // Each Move call replaces x velocity. A held key's raw axis replaces the on-screen input
         // that StartMoving set.
         Move(hInput);
@@ -149,9 +148,9 @@ public class Aislinn : MonoBehaviour
     /// </summary>
     private void Move(float horizontalInput)
     {
-        Vector2 newPos = mybody.velocity;
-        newPos.x = horizontalInput * speed;
-        mybody.velocity = newPos;
+        Vector2 velocity = mybody.velocity;
+        velocity.x = horizontalInput * speed;
+        mybody.velocity = velocity;
     }
 
     public void StartMoving(float horizontalInput)
