@@ -18,7 +18,7 @@ public class Termometro : MonoBehaviour {
 	void Update () 
 	{
 		// An exact comparison works because the clamp stores maxtp itself when full.
-		if(tp == 100)
+		if(tp == maxtp)
 		{	
 			// Sends damage every frame while the gauge stays at 100.
 			player.SendMessage("Damage",6);	
@@ -33,10 +33,10 @@ public class Termometro : MonoBehaviour {
 		barra.transform.localScale = new Vector2 (1, tp / maxtp);
 	}
 
-	public void QuitTemperatura(float amount2) 
+	public void QuitTemperatura(float amount) 
 	{
 		// Clamping to zero keeps the bar from scaling negative.
-		tp = Mathf.Clamp (tp - amount2, 0f, maxtp);
+		tp = Mathf.Clamp (tp - amount, 0f, maxtp);
 		barra.transform.localScale = new Vector2 (1, tp / maxtp);
 	}
 }
