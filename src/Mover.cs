@@ -10,11 +10,11 @@ public class Mover : MonoBehaviour
 
     void FixedUpdate()
     {
-        transform.gameObject.transform.Translate(MovingDirection*Time.smoothDeltaTime*speed);
+        transform.Translate(MovingDirection*Time.smoothDeltaTime*speed);
         // Bounces between y 0.5 and 3. The direction only flips after the position passes a bound.
-        if (transform.gameObject.transform.position.y > 3)
+        if (transform.position.y > 3)
             MovingDirection = Vector3.down;
-        else if (transform.gameObject.transform.position.y < 0.5f)
+        else if (transform.position.y < 0.5f)
             MovingDirection = Vector3.up;
 
     }
